@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using MidaVel.Models;
 using SQLite;
 using System.IO;
-using Xamarin.Forms.PlatformConfiguration.Android;
 using System.Net.Http;
 using System.Net;
 

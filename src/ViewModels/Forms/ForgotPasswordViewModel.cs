@@ -8,13 +8,10 @@ using Xamarin.Forms.Internals;
 using Xamarin.Forms;
 using MidaVel.Helpers;
 using Newtonsoft.Json;
-using MidaVel.Services;
 using System.Net.Http;
 using MidaVel.Models;
 using MidaVel.Views;
 
-using MidaVel.Views.MainMenu;
-using MidaVel.Views.HomeMenu;
 using MidaVel.Views.Forms;
 
 namespace MidaVel.ViewModels.Forms

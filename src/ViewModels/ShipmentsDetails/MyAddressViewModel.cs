@@ -15,7 +15,6 @@ using MidaVel.Shared;
 
 using Xamarin.Forms;
 using MidaVel.Models;
-using MidaVel.Services;
 using System.Net.Http;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -21,6 +21,20 @@ namespace MidaVel.ViewModels.Tracking
     [DataContract]
     public class ProductDeliveryTrackingViewModel : BaseViewModel
     {
+        #region CurShipmentInfo
+        /// <summary>
+        /// The shipment that Main.GetShipmentDetailsAPI loaded last; the page binds its fields and
+        /// tracking history.
+        /// </summary>
+        public ShipmentInfo CurShipmentInfo
+        {
+            get
+            {
+                return Shared.Main.ShipmentInfo;
+            }
+        }
+        #endregion
+
         #region ProductDeliveryTrackings
         private ObservableCollection<History> productDeliveryTrackings;
 

@@ -6,6 +6,18 @@ namespace MidaVel.Views.ContactUs
     [global::Xamarin.Forms.Internals.PreserveAttribute(AllMembers=true)]
     public partial class ContactUsPage : global::Xamarin.Forms.ContentPage
     {
+        /// <summary>
+        /// Lists the branches that Main.GetFreeInfo loaded, each drawn by LoadBranchMarkerTemplate.
+        /// </summary>
+        public ContactUsPage()
+        {
+            Title = "Contact us";
+            var branches = new StackLayout { Padding = new Thickness(16), Spacing = 16 };
+            BindableLayout.SetItemTemplate(branches, new DataTemplate(LoadBranchMarkerTemplate));
+            BindableLayout.SetItemsSource(branches, Shared.Main.FreeInfo.Branches);
+            Content = new ScrollView { Content = branches };
+        }
+
         private object LoadBranchMarkerTemplate()
         {
             var root = new StackLayout();

@@ -8,18 +8,8 @@ using Xamarin.Forms.Xaml;
 namespace MidaVel.Views.Dashboard
 {
     [Preserve(AllMembers = true)]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class HealthCarePage : ContentPage
     {
-        #region CONTRUCTOR & FINALIZER
-
-        public HealthCarePage()
-        {
-            InitializeComponent();
-        }
-        #endregion 
-        
-
         #region CATEGORY TEMPLATE
 
         /// <summary>

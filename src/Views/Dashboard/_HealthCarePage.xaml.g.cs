@@ -11,6 +11,8 @@ namespace MidaVel.Views.Dashboard
     {
         private sealed partial class i
         {
+            internal object[] parentValues;
+
             internal object LoadDataTemplate()
             {
                 var rootLayout = new StackLayout();

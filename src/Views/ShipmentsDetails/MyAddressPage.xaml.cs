@@ -1,6 +1,5 @@
 using System;
 using MidaVel.Models;
-using MidaVel.Services;
 using MidaVel.Shared;
 using MidaVel.ViewModels.ShipmentsDetails;
 using Syncfusion.SfDataGrid.XForms;
@@ -8,6 +7,7 @@ using Syncfusion.SfDataGrid.XForms.DataPager;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using MidaVel.Views.Tracking;
+using SwipeEndedEventArgs = Syncfusion.SfDataGrid.XForms.SwipeEndedEventArgs;
 
 namespace MidaVel.Views.ShipmentsDetails
 {

@@ -1,10 +1,6 @@
 using System;
 using Syncfusion.XForms.ProgressBar;
-using MidaVel.Controls.Cells;
-using MidaVel.Controls.Cells.InvoicingCells;
 using MidaVel.Models;
-using MidaVel.Models.Dispatch;
-using MidaVel.Resources.TranslateExtension;
 using MidaVel.ViewModels.Tracking;
 using Xamarin.Forms;
 using static Syncfusion.XForms.ProgressBar.SfStepProgressBar;
@@ -13,11 +9,6 @@ namespace MidaVel.Views.Tracking
 {
     public partial class ProductDeliveryTrackingPage : ContentPage
     {
-        public ProductDeliveryTrackingPage()
-        {
-            this.InitializeComponent();
-        }
-
         /// <summary>
         /// Resources must be assigned before any GetStaticResource call, or page-level keys such as
         /// those in Styles.xaml are not found.

@@ -6,18 +6,12 @@ using Xamarin.Forms.Xaml;
 namespace MidaVel.Views.Tracking
 {
 	[Xamarin.Forms.Internals.PreserveAttribute(AllMembers = true)]
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	[global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Views\\Tracking\\ProductDeliveryTrackingPage.xaml")]
 	public partial class ProductDeliveryTrackingPage : ContentPage
 	{
 
 		[GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
 		private SfStepProgressBar stepProgress;
-
-		public ProductDeliveryTrackingPage()
-		{
-			InitializeComponent();
-		}
 
 		private void __InitComponentRuntime()
 		{

@@ -8,6 +8,17 @@ namespace MidaVel.Views.Tracking
     public partial class ProductDeliveryTrackingPage : ContentPage
     {
         /// <summary>
+        /// The step template of the step bar: it builds each step through the page's own
+        /// LoadDataTemplate.
+        /// </summary>
+        private sealed class StepItemTemplate
+        {
+            internal ProductDeliveryTrackingPage root;
+
+            internal object LoadDataTemplate() => root.LoadDataTemplate();
+        }
+
+        /// <summary>
         /// Builds one step per item; bindings carry no Source, so each resolves against the
         /// BindingContext the StepView receives, expected to expose StepStatus and the text paths
         /// below.

@@ -1,5 +1,3 @@
-using Syncfusion.DataSource.Extensions;
-using MidaVel.ViewModel.Orders;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace MidaVel.Views.Tracking
