@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace MidaVel.Controls
+{
+    /// <summary>
+    /// An entry that the platform draws without its own border; the page's SfBorder draws one.
+    /// </summary>
+    public class BorderlessEntry : Entry
+    {
+    }
+}
