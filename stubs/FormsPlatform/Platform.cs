@@ -52,6 +52,25 @@ namespace FormsPlatform
             public IResourceDictionary GetSystemResources() => new ResourceDictionary();
         }
 
+        /// <summary>The app's own file store (Forms caches downloaded images in it), a folder of app data.</summary>
+        private class UserStore : IIsolatedStorageFile
+        {
+            private static readonly string root = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "UserStore");
+
+            public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(Path.Combine(root, path)));
+
+            public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Path.Combine(root, path)));
+
+            public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(Path.Combine(root, path)));
+
+            public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(new DateTimeOffset(File.GetLastWriteTimeUtc(Path.Combine(root, path))));
+
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => OpenFileAsync(path, mode, access, FileShare.Read);
+
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) =>
+                Task.FromResult<Stream>(new FileStream(Path.Combine(root, path), mode, access, share));
+        }
+
         private class NoTicker : Ticker
         {
             protected override void EnableTimer() { }
@@ -99,7 +118,7 @@ namespace FormsPlatform
                     return new MemoryStream(await client.GetByteArrayAsync(uri, cancellationToken));
             }
 
-            public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
+            public IIsolatedStorageFile GetUserStoreForApplication() => new UserStore();
 
             public void OpenUriAction(Uri uri) { }
 
