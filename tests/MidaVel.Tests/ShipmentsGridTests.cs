@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using MidaVel.Models;
 using MidaVel.Shared;
 using MidaVel.ViewModels.ShipmentsDetails;
@@ -72,10 +73,10 @@ namespace MidaVel.Tests
         }
 
         [Fact]
-        public void TrackingPageShowsTheShipmentAndOneStepPerHistoryEntry()
+        public async Task TrackingPageShowsTheShipmentAndOneStepPerHistoryEntry()
         {
             app.LogIn();
-            Assert.True(Main.GetShipmentDetailsAPI("100204").Result);
+            Assert.True(await Main.GetShipmentDetailsAPI("100204"));
             var page = new ProductDeliveryTrackingPage();
             var texts = AppFixture.Texts(page);
             foreach (var field in new[] { "100204", "Sara Hany", "30 Canal Street", "062345678", "01001234504", "Picked up" })
