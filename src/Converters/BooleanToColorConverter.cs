@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using MidaVel.Helpers;
 using Xamarin.Forms;
 
 namespace MidaVel.Converters
@@ -13,7 +14,7 @@ namespace MidaVel.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             if (parameter?.ToString() == "0" && value is bool focused)
-                return Application.Current.Resources[focused ? "PrimaryColor" : "Gray-300"];
+                return StaticResources.GetResource<Color>(focused ? "PrimaryColor" : "Gray-300");
             return Color.Default;
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using MidaVel.Helpers;
 using Xamarin.Forms;
 
 namespace MidaVel.Converters
@@ -12,7 +13,7 @@ namespace MidaVel.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             if (value is DateTime time)
-                return Application.Current.Resources[time < DateTime.Now ? "Red" : "Green"];
+                return StaticResources.GetResource<Color>(time < DateTime.Now ? "Red" : "Green");
             return Color.Default;
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
+using MidaVel.Helpers;
 using MidaVel.Shared;
 using MidaVel.ViewModels.ShipmentsDetails;
 using MidaVel.Views.ShipmentsDetails;
@@ -37,8 +38,8 @@ namespace MidaVel.ViewModels.Dashboard
                     MainHeading = reason.Reason,
                     SubHeading = reason.Count + " of " + summary.Returned,
                     Subject = reason.Count + " returned shipments gave this reason",
-                    Gradient1 = (Color)Application.Current.Resources["PrimaryLight"],
-                    Gradient2 = (Color)Application.Current.Resources["Gray-White"]
+                    Gradient1 = StaticResources.GetResource<Color>("PrimaryLight"),
+                    Gradient2 = StaticResources.GetResource<Color>("Gray-White")
                 }));
             CategorySelectedCommand = new Command(CategorySelected);
             TrackClickedCommand = new Command(TrackClicked);
@@ -95,7 +96,7 @@ namespace MidaVel.ViewModels.Dashboard
             LocalizedTitle = title;
             ItemCountInformation = count.ToString();
             Icon = icon;
-            BackgroundColor = (Color)Application.Current.Resources[colorKey];
+            BackgroundColor = StaticResources.GetResource<Color>(colorKey);
             ShipmentType = shipmentType;
         }
 
