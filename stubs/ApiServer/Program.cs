@@ -164,8 +164,8 @@ namespace ApiServer
                 return;
             }
 
-            string token2 = request.Headers["AccessToken"];
-            if (token2 == null || !sessions.TryGetValue(token2, out Client client))
+            string accessToken = request.Headers["AccessToken"];
+            if (accessToken == null || !sessions.TryGetValue(accessToken, out Client client))
             {
                 Send(context, 401, null);
                 return;
