@@ -42,7 +42,7 @@ namespace MidaVel.Tests
             AppFixture.WaitFor(() => app.TopModal is MyAddressPage);
             var viewModel = (MyAddressViewModel)app.TopModal.BindingContext;
             Assert.Equal(MyAddressViewModel.ShipmentTypes.Returned, viewModel.ShipmentType);
-            AppFixture.WaitFor(() => viewModel.StatusMsg == "Done");
+            AppFixture.WaitFor(() => ShipmentsGridTests.GridAwbs(app.TopModal).Any());
             Assert.Equal(new[] { "100203", "100206", "100208" }, ShipmentsGridTests.GridAwbs(app.TopModal));
         }
 
