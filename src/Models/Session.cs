@@ -10,6 +10,7 @@ namespace MidaVel.Models
     {
         public string AccessToken { get; set; }
         public string Username { get; set; }
+        [Ignore]
         public string Password { get; set; }
     }
 }

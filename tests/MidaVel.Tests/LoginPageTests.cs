@@ -17,7 +17,9 @@ namespace MidaVel.Tests
         public void LoginWithRightPasswordOpensTheDashboard()
         {
             Assert.IsType<HealthCarePage>(app.LogIn());
-            Assert.Equal("client1", Shared.Main.DB.Table<Models.Session>().Single().Username);
+            var session = Shared.Main.DB.Table<Models.Session>().Single();
+            Assert.Equal("client1", session.Username);
+            Assert.Null(session.Password);
         }
 
         [Fact]
