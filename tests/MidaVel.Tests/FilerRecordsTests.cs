@@ -23,6 +23,7 @@ namespace MidaVel.Tests
             Assert.True(Passes("NILE", condition: "NotEquals"));
             Assert.True(Passes("2345"));
             Assert.False(Passes("Giza"));
+            Assert.True(new MyAddressViewModel { FilterText = "cairo" }.FilerRecords(new ShipmentInfo { AWB = "100299", ToCity = "Cairo" }));
         }
 
         [Fact]
@@ -34,6 +35,7 @@ namespace MidaVel.Tests
             Assert.False(Passes("giza", "ToCity", "Equals"));
             Assert.True(Passes("AIR", "ToCity", "Contains"));
             Assert.False(Passes("cairo", "ToCity", "StartsWith"));
+            Assert.False(new MyAddressViewModel { FilterText = "cairo", SelectedColumn = "Telephone" }.FilerRecords(new ShipmentInfo()));
         }
 
         [Fact]
@@ -44,6 +46,8 @@ namespace MidaVel.Tests
             Assert.False(Passes("100212.0", "AWB", "NotEquals"));
             Assert.True(Passes("100213", "AWB", "NotEquals"));
             Assert.False(Passes("100212", "ConsigneeName", "NotEquals"));
+            Assert.True(Passes("2345", "Telephone", "Contains"));
+            Assert.False(new MyAddressViewModel { FilterText = "12", SelectedColumn = "Telephone" }.FilerRecords(new ShipmentInfo()));
         }
     }
 }

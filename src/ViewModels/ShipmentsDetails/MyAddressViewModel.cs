@@ -209,7 +209,7 @@ namespace MidaVel.ViewModels.ShipmentsDetails
         {
 
             var value2 = o.GetType().GetProperty(option).GetValue(o, null);
-            value2 = value2.ToString().ToLower();
+            value2 = Convert.ToString(value2).ToLower();
             string value1 = this.FilterText.ToLower();
             Type type = typeof(string);
 
@@ -248,12 +248,15 @@ namespace MidaVel.ViewModels.ShipmentsDetails
             double num;
 
             // If the property value does not parse as a double, every condition returns false.
-            if (Double.TryParse(value2.ToString(), out num))
+            if (Double.TryParse(Convert.ToString(value2), out num))
             {
                 if (condition != null)
                 {
                     switch (condition)
                     {
+                        case "Contains":
+                            return value2.ToString().Contains(this.FilterText);
+
                         case "Equals":
                             try
                             {
@@ -324,13 +327,13 @@ namespace MidaVel.ViewModels.ShipmentsDetails
                     // SelectedCondition; text "12" matches any record whose AWB, phone numbers or
                     // other listed fields contain "12".
                     if (
-                   (orderInfo.AWB.ToLower()).Contains(FilterText.ToLower()) ||
-                   (orderInfo.ToAddress.ToLower()).Contains(FilterText.ToLower()) ||
-                   (orderInfo.ConsigneeName.ToString().ToLower()).Contains(FilterText.ToLower()) ||
-                   (orderInfo.Telephone.ToString().ToLower()).Contains(FilterText.ToLower()) ||
-                   (orderInfo.Mobile.ToString().ToLower()).Contains(FilterText.ToLower()) ||
-                   (orderInfo.StatusName.ToString().ToLower()).Contains(FilterText.ToLower()) ||
-                    (orderInfo.ToCity.ToString().ToLower()).Contains(FilterText.ToLower()))
+                   ((orderInfo.AWB ?? "").ToLower()).Contains(FilterText.ToLower()) ||
+                   ((orderInfo.ToAddress ?? "").ToLower()).Contains(FilterText.ToLower()) ||
+                   ((orderInfo.ConsigneeName ?? "").ToString().ToLower()).Contains(FilterText.ToLower()) ||
+                   ((orderInfo.Telephone ?? "").ToString().ToLower()).Contains(FilterText.ToLower()) ||
+                   ((orderInfo.Mobile ?? "").ToString().ToLower()).Contains(FilterText.ToLower()) ||
+                   ((orderInfo.StatusName ?? "").ToString().ToLower()).Contains(FilterText.ToLower()) ||
+                    ((orderInfo.ToCity ?? "").ToString().ToLower()).Contains(FilterText.ToLower()))
                     {
                         return true;
 
