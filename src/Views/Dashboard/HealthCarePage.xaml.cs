@@ -17,7 +17,7 @@ namespace MidaVel.Views.Dashboard
         {
             // Must run first: it builds the XAML tree, including txtAwbNo and bindings.
             InitializeComponent();
-            ControlTemplate = new ControlTemplate(new i { parentValues = new object[] { this } }.LoadDataTemplate);
+            ControlTemplate = new ControlTemplate(new TitleBarTemplate { parentValues = new object[] { this } }.LoadDataTemplate);
         }
     }
 }

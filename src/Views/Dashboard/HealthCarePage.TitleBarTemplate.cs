@@ -9,7 +9,7 @@ namespace MidaVel.Views.Dashboard
 {
     public partial class HealthCarePage : ContentPage
     {
-        private sealed partial class i
+        private sealed class TitleBarTemplate
         {
             internal object[] parentValues;
 
