@@ -46,7 +46,7 @@ namespace MidaVel.Views.ContactUs
             var header = new Label
             {
                 Margin = new Thickness(0, 16, 0, 4),
-                FontFamily = (string)(OnPlatform<string>)FindStaticResource("Montserrat-SemiBold"),
+                FontFamily = (OnPlatform<string>)FindStaticResource("Montserrat-SemiBold"),
                 FontSize = 16d,
                 LineHeight = Device.RuntimePlatform == Device.Android ? 1.5 : -1d
             };

@@ -64,7 +64,7 @@ namespace MidaVel.Views.Dashboard
                 percentageLabel.SetDynamicResource(Label.TextColorProperty, "Gray-700");
                 percentageLabel.Style = (Style)FindStaticResource("LabelStyle");
                 // Set after Style so this font overrides any FontFamily the style sets.
-                percentageLabel.FontFamily = (string)(OnPlatform<string>)FindStaticResource("Montserrat-Medium");
+                percentageLabel.FontFamily = (OnPlatform<string>)FindStaticResource("Montserrat-Medium");
                 grid.Children.Add(percentageLabel);
 
                 card.Content = grid;

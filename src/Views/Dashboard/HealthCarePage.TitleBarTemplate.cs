@@ -25,7 +25,7 @@ namespace MidaVel.Views.Dashboard
 
                 var titleView = new TitleView();
                 titleView.SetBinding(TitleView.TitleProperty, new Binding("BindingContext.WelcomeUsername", source: FindReference("healthCarePage")));
-                titleView.FontFamily = (string)(OnPlatform<string>)FindResource("Montserrat-Medium");
+                titleView.FontFamily = (OnPlatform<string>)FindResource("Montserrat-Medium");
                 titleView.SetValue(TitleView.FontSizeProperty, 16d);
 
                 var menuButton = new SfButton();

@@ -104,7 +104,7 @@ namespace MidaVel.Views.Tracking
         {
             var label = new Label
             {
-                FontFamily = (string)(OnPlatform<string>)GetStaticResource("DispatchClientsFont"),
+                FontFamily = (OnPlatform<string>)GetStaticResource("DispatchClientsFont"),
                 FontSize = 20,
                 TextColor = Color.Black,
                 Style = (Style)GetStaticResource("LabelStyle"),
@@ -119,7 +119,7 @@ namespace MidaVel.Views.Tracking
         {
             var label = new Label
             {
-                FontFamily = (string)(OnPlatform<string>)GetStaticResource("Montserrat-SemiBold"),
+                FontFamily = (OnPlatform<string>)GetStaticResource("Montserrat-SemiBold"),
                 FontSize = 20,
                 TextColor = Color.Black,
                 Style = (Style)GetStaticResource("LabelStyle")
