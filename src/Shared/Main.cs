@@ -231,8 +231,7 @@ namespace MidaVel.Shared
             string url = BaseUrl + "ClientUsers/V3/GetShipmentsAll";
             try
             {
-                ShipmentInquiry credentials = shipmentInquiry;
-                object response = await Main.CallAPI(url, credentials, MethodTypes.POST);
+                object response = await Main.CallAPI(url, shipmentInquiry, MethodTypes.POST);
                 if (response == null)
                     return null;
                 ShipmentInfos shipmentInfos = JsonConvert.DeserializeObject<ShipmentInfos>(response.ToString());
@@ -258,8 +257,7 @@ namespace MidaVel.Shared
             string url = BaseUrl + "ClientUsers/V3/GetShipmentsDelivered";
             try
             {
-                ShipmentInquiry credentials = shipmentInquiry;
-                object response = await Main.CallAPI(url, credentials, MethodTypes.POST);
+                object response = await Main.CallAPI(url, shipmentInquiry, MethodTypes.POST);
                 if (response == null)
                     return null;
                 ShipmentInfos shipmentInfos = JsonConvert.DeserializeObject<ShipmentInfos>(response.ToString());
@@ -285,8 +283,7 @@ namespace MidaVel.Shared
             string url = BaseUrl + "ClientUsers/V3/GetShipmentsReturned";
             try
             {
-                ShipmentInquiry credentials = shipmentInquiry;
-                object response = await Main.CallAPI(url, credentials, MethodTypes.POST);
+                object response = await Main.CallAPI(url, shipmentInquiry, MethodTypes.POST);
                 if (response == null)
                     return null;
                 ShipmentInfos shipmentInfos = JsonConvert.DeserializeObject<ShipmentInfos>(response.ToString());
@@ -312,8 +309,7 @@ namespace MidaVel.Shared
             string url = BaseUrl + "ClientUsers/V3/GetShipmentsProcessing";
             try
             {
-                var credentials = shipmentInquiry;
-                object response = await Main.CallAPI(url, credentials, MethodTypes.POST);
+                object response = await Main.CallAPI(url, shipmentInquiry, MethodTypes.POST);
                 if (response == null)
                     return null;
                 ShipmentInfos shipmentInfos = JsonConvert.DeserializeObject<ShipmentInfos>(response.ToString());
