@@ -306,20 +306,20 @@ namespace MidaVel.ViewModels.ShipmentsDetails
         public bool FilerRecords(object o)
         {
             bool result = double.TryParse(FilterText, out double rslt);
-            var orderInfo = o as ShipmentInfo;
+            var shipmentInfo = o as ShipmentInfo;
             // Objects that are not ShipmentInfo never pass; with empty filter text, every
             // ShipmentInfo does.
-            if (orderInfo != null && this.FilterText.Equals(""))
+            if (shipmentInfo != null && this.FilterText.Equals(""))
             {
                 return true;
             }
-            else if (orderInfo != null)
+            else if (shipmentInfo != null)
             {
                 // Numeric text leads to a numeric comparison only when a specific column is
                 // chosen.
                 if (result && !this.SelectedColumn.Equals("All Columns"))
                 {
-                    return MakeNumericFilter(orderInfo, this.SelectedColumn, this.SelectedCondition);
+                    return MakeNumericFilter(shipmentInfo, this.SelectedColumn, this.SelectedCondition);
                 }
                 else if (this.SelectedColumn.Equals("All Columns"))
                 {
@@ -327,13 +327,13 @@ namespace MidaVel.ViewModels.ShipmentsDetails
                     // SelectedCondition; text "12" matches any record whose AWB, phone numbers or
                     // other listed fields contain "12".
                     if (
-                   ((orderInfo.AWB ?? "").ToLower()).Contains(FilterText.ToLower()) ||
-                   ((orderInfo.ToAddress ?? "").ToLower()).Contains(FilterText.ToLower()) ||
-                   ((orderInfo.ConsigneeName ?? "").ToString().ToLower()).Contains(FilterText.ToLower()) ||
-                   ((orderInfo.Telephone ?? "").ToString().ToLower()).Contains(FilterText.ToLower()) ||
-                   ((orderInfo.Mobile ?? "").ToString().ToLower()).Contains(FilterText.ToLower()) ||
-                   ((orderInfo.StatusName ?? "").ToString().ToLower()).Contains(FilterText.ToLower()) ||
-                    ((orderInfo.ToCity ?? "").ToString().ToLower()).Contains(FilterText.ToLower()))
+                   ((shipmentInfo.AWB ?? "").ToLower()).Contains(FilterText.ToLower()) ||
+                   ((shipmentInfo.ToAddress ?? "").ToLower()).Contains(FilterText.ToLower()) ||
+                   ((shipmentInfo.ConsigneeName ?? "").ToString().ToLower()).Contains(FilterText.ToLower()) ||
+                   ((shipmentInfo.Telephone ?? "").ToString().ToLower()).Contains(FilterText.ToLower()) ||
+                   ((shipmentInfo.Mobile ?? "").ToString().ToLower()).Contains(FilterText.ToLower()) ||
+                   ((shipmentInfo.StatusName ?? "").ToString().ToLower()).Contains(FilterText.ToLower()) ||
+                    ((shipmentInfo.ToCity ?? "").ToString().ToLower()).Contains(FilterText.ToLower()))
                     {
                         return true;
 
@@ -343,7 +343,7 @@ namespace MidaVel.ViewModels.ShipmentsDetails
                 }
                 else
                 {
-                    return MakeStringFilter(orderInfo, this.SelectedColumn, this.SelectedCondition);
+                    return MakeStringFilter(shipmentInfo, this.SelectedColumn, this.SelectedCondition);
                 }
 
             }

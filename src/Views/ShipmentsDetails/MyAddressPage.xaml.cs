@@ -19,7 +19,7 @@ namespace MidaVel.Views.ShipmentsDetails
         /// its own MyAddressViewModel.
         /// </summary>
         private MyAddressViewModel viewModel;
-        private ShipmentInfo SwipedAWB;
+        private ShipmentInfo SwipedShipment;
         private int SwipedRowIndex;
         public MyAddressPage(MyAddressViewModel.ShipmentTypes shipmentType)
         {
@@ -48,30 +48,30 @@ namespace MidaVel.Views.ShipmentsDetails
 
         void dataGrid_SwipeEnded(object sender, SwipeEndedEventArgs e)
         {
-            SwipedAWB = (ShipmentInfo)e.RowData;
+            SwipedShipment = (ShipmentInfo)e.RowData;
             SwipedRowIndex = e.RowIndex;
         }
 
         async void BtnTrack_Clicked(System.Object sender, System.EventArgs e)
         {
             // Row index 0 is treated as no swipe, so the header row never triggers tracking.
-            if (SwipedAWB != null && SwipedRowIndex > 0)
+            if (SwipedShipment != null && SwipedRowIndex > 0)
             {
-                bool Loaded = await Main.GetShipmentDetailsAPI(SwipedAWB.AWB);
+                bool Loaded = await Main.GetShipmentDetailsAPI(SwipedShipment.AWB);
                 if (Loaded)
                     Application.Current.MainPage.Navigation.PushModalAsync(new ProductDeliveryTrackingPage());
                 dataGrid.ResetSwipeOffset();
-                SwipedAWB = null;
+                SwipedShipment = null;
                 SwipedRowIndex = 0;
             }
         }
 
         void BtnComplaint_Clicked(System.Object sender, System.EventArgs e)
         {
-            if (SwipedAWB != null && SwipedRowIndex > 0)
+            if (SwipedShipment != null && SwipedRowIndex > 0)
             {
                 dataGrid.ResetSwipeOffset();
-                SwipedAWB = null;
+                SwipedShipment = null;
                 SwipedRowIndex = 0;
             }
         }
